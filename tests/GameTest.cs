@@ -45,13 +45,17 @@ public abstract class GameTest
 /// <summary>Play from the example's layout: the level map, then a level or King mode.</summary>
 public abstract class LevelTest : GameTest
 {
+    protected LevelTest()
+    {
+        Scenes.Boot();
+    }
+
     /// <summary>Unlocks the first levels as won levels are stored, opens one from the map and runs until its first target.</summary>
     protected static GameManager StartLevel(int level, int unlocked = 1)
     {
         string[] entries = new string[unlocked];
         for (int i = 0; i < unlocked; i++) entries[i] = i.ToString("D2") + "O0";
         PlayerPrefs.SetString("levelSetup", string.Join("|", entries));
-        Scenes.Boot();
         UnityEngine.SceneManagement.SceneManager.LoadScene(Scenes.Map);
         Engine.Frame();
         Assert.True(Player.OpenLevel(level));

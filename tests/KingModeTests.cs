@@ -16,7 +16,6 @@ public class KingModeTests : LevelTest
     [Fact]
     public void AnswersRefillTheClockAndTimeUpKeepsTheBestScore()
     {
-        Scenes.Boot();
         GameManager gm = StartKing();
         RunUntil(() => gm.clockText.text == "0:10", 10);
         Assert.True(Player.Answer());

@@ -29,16 +29,32 @@ public class ScoreLevelTests : LevelTest
         }
         int won = stars.Count(s => s.sprite == gm.yellowStar);
         Assert.True(MenuManager.instance.winCanvas.activeSelf);
+        gameOverManager2 screen = MenuManager.instance.winCanvas.GetComponent<gameOverManager2>();
+        Assert.Equal(score.ToString(), screen.score.text);
+        Assert.Equal(target.ToString(), screen.Target.text);
         Assert.Equal("00O" + won + "|01O0", PlayerPrefs.GetString("levelSetup"));
         Assert.Equal(won, PlayerPrefs.GetInt("NOMBRE_TOTAL_NJOUM"));
     }
 
+    // Time up without a star loses and shows the score; a tile at the top loses without it. Each
+    // loss counts a try at the level.
     [Fact]
-    public void TimeUpWithoutAStarLoses()
+    public void LossesCountTries()
     {
         StartLevel(1);
         RunUntil(() => Player.Ended, 95);
         Assert.True(MenuManager.instance.loseCanvas.activeSelf);
+        gameOverManager2 screen = MenuManager.instance.loseCanvas.GetComponent<gameOverManager2>();
+        Assert.Equal("1500", screen.Target.text);
         Assert.Equal("00O0", PlayerPrefs.GetString("levelSetup"));
+        Assert.Equal(1, PlayerPrefs.GetInt("NUMBER_TRIAL_LEVEL1"));
+
+        GameManager gm = StartLevel(1);
+        gm.topLimitTransform.gameObject.SendMessage("OnTriggerEnter2D", gm.button.GetComponent<Collider2D>());
+        screen = MenuManager.instance.loseCanvas.GetComponent<gameOverManager2>();
+        Engine.Frame();
+        Assert.True(screen.score == null);
+        Assert.Equal(-25, screen.YouLoseText.transform.localPosition.y);
+        Assert.Equal(2, PlayerPrefs.GetInt("NUMBER_TRIAL_LEVEL1"));
     }
 }
