@@ -18,8 +18,8 @@ public class EndScreenTests : LevelTest
         Assert.Equal(gm.pointsText.text, over.score.text);
         Assert.Equal("       --", over.Target.text);
         Assert.Equal("Level 9", win.transform.Find("LevelText").GetComponent<Text>().text);
-        for (int i = 0; i < 3; i++)
-            Assert.Equal(i < VariableManager.instance.getEtoiles() - 1, over.stars[i].transform.Find("Glow").gameObject.activeSelf);
+        for (int i = 1; i <= 3; i++)
+            Assert.Equal(i <= VariableManager.instance.getEtoiles(), win.transform.Find("Star " + i + "/Glow").gameObject.activeSelf);
         Assert.Equal(-1, PlayerPrefs.GetInt("NUMBER_TRIAL_LEVEL9"));
         Assert.Equal(0, PlayerPrefs.GetInt("MESSAGE_LOCK_LEVELReview Request"));
         Assert.Equal(1, PlayerPrefs.GetInt("NOMBRE_OF_NEW_MESSAGES"));

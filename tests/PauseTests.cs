@@ -1,5 +1,5 @@
-using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class PauseTests : LevelTest
@@ -16,6 +16,7 @@ public class PauseTests : LevelTest
         string clock = gm.clockText.text, score = gm.pointsText.text;
         int tiles = GameObject.FindGameObjectsWithTag("Number").Length;
         Assert.True(Player.Answer());
+        Assert.All(GameObject.FindGameObjectsWithTag("Number"), tile => Assert.NotEqual(0.75f, tile.GetComponent<Image>().color.a));
         Run(10);
         Assert.Equal(score, gm.pointsText.text);
         Assert.Equal(clock, gm.clockText.text);
