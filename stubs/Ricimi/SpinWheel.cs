@@ -8,7 +8,7 @@ namespace Ricimi
 {
     public class SpinWheel : MonoBehaviour
     {
-        public float spinTime = 3f;
+        private const float SpinTime = 3f;
         public event EventHandler spinWheelStopped;
         private bool spinning;
 
@@ -22,9 +22,9 @@ namespace Ricimi
 
         private IEnumerator Turn(float from, float by)
         {
-            for (float t = 0; t < spinTime; t += Time.deltaTime)
+            for (float t = 0; t < SpinTime; t += Time.deltaTime)
             {
-                float eased = 1 - (1 - t / spinTime) * (1 - t / spinTime);
+                float eased = 1 - (1 - t / SpinTime) * (1 - t / SpinTime);
                 transform.eulerAngles = new Vector3(0, 0, (from + by * eased) % 360);
                 yield return null;
             }

@@ -141,7 +141,7 @@ namespace UnityEngine
 
         private static void Stop(Component c)
         {
-            coroutines.RemoveAll(co => co.owner == c);
+            coroutines.RemoveAll(co => ReferenceEquals(co.owner, c));
             invokes.RemoveAll(p => ReferenceEquals(p.target, c));
         }
 
@@ -162,13 +162,13 @@ namespace UnityEngine
                     c.destroyed = true;
                     Stop(c);
                 }
-                g.destroyed = true;
                 objects.Remove(g);
+                g.destroyed = true;
             }
             else if (obj is Component c && !(obj is Transform))
             {
-                c.destroyed = true;
                 c.gameObject.components.Remove(c);
+                c.destroyed = true;
                 Stop(c);
             }
         }
