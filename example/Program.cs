@@ -1,5 +1,5 @@
-// The start: does Unity's part for a level or King mode, played from the level map or the home
-// screen's King button, and prints what the screen shows.
+// The start: does Unity's part for a level, opened from the level map, or for King mode, and
+// prints what the screen shows.
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
