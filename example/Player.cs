@@ -18,15 +18,19 @@ public static class Player
         return true;
     }
 
-    /// <summary>Tiles on the board whose shown numbers add up to the target, or null when none do.</summary>
-    public static List<GameObject> FindAnswer(int target)
+    /// <summary>
+    /// Tiles on the board whose shown numbers add up to the target, the most such tiles when asked
+    /// for the longest answer, or null when none do.
+    /// </summary>
+    public static List<GameObject> FindAnswer(int target, bool longest = false)
     {
         Dictionary<int, List<GameObject>> ways = new Dictionary<int, List<GameObject>> { [0] = new List<GameObject>() };
         foreach (GameObject tile in GameObject.FindGameObjectsWithTag("Number"))
         {
             int value = int.Parse(tile.GetComponentInChildren<Text>().text);
             foreach (KeyValuePair<int, List<GameObject>> way in ways.ToArray())
-                if (!ways.ContainsKey(way.Key + value)) ways[way.Key + value] = new List<GameObject>(way.Value) { tile };
+                if (!ways.TryGetValue(way.Key + value, out List<GameObject> known) || longest && known.Count < way.Value.Count + 1)
+                    ways[way.Key + value] = new List<GameObject>(way.Value) { tile };
         }
         return ways.TryGetValue(target, out List<GameObject> answer) && answer.Count > 0 ? answer : null;
     }

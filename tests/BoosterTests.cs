@@ -54,20 +54,6 @@ public class BoosterTests : LevelTest
         }
     }
 
-    // The most tiles that add up to the target.
-    private static List<GameObject> LongestAnswer(int target)
-    {
-        Dictionary<int, List<GameObject>> ways = new Dictionary<int, List<GameObject>> { [0] = new List<GameObject>() };
-        foreach (GameObject tile in Tiles())
-        {
-            int value = int.Parse(tile.GetComponentInChildren<Text>().text);
-            foreach (KeyValuePair<int, List<GameObject>> way in ways.ToArray())
-                if (!ways.TryGetValue(way.Key + value, out List<GameObject> known) || known.Count < way.Value.Count + 1)
-                    ways[way.Key + value] = new List<GameObject>(way.Value) { tile };
-        }
-        return ways[target];
-    }
-
     // Level 6 refills one tile per tile cleared: a gift comes first in the refill after an answer of
     // 15 tiles or more, or after more than 5 failed tries at the level, and not otherwise.
     [Theory]
@@ -82,7 +68,7 @@ public class BoosterTests : LevelTest
         while (answer == null)
         {
             int target = int.Parse(gm.targetNumberText.text);
-            answer = longAnswer ? LongestAnswer(target) : Player.FindAnswer(target);
+            answer = Player.FindAnswer(target, longAnswer);
             if (answer.Count < (longAnswer ? 15 : 1) || answer.Count >= 15 && !longAnswer)
             {
                 answer = null;
