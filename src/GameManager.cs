@@ -112,7 +112,7 @@ public class GameManager : MonoBehaviour
 
     void Update()
     {
-        if (!gamePaused && targetNumber == sum)
+        if (!gamePaused && targetNumber == sum && pressedButtonToDestroy.Count > 0)
         {
             if(level == 1 && giveTutorial)
             {
@@ -579,7 +579,7 @@ public class GameManager : MonoBehaviour
                             dropPositionList.Add(rm);
                         }
                     }
-                    if (j != 0 && j % button_locations.Length == 0)
+                    if ((j + 1) % button_locations.Length == 0)
                     {
                         dropLine--;
                     }

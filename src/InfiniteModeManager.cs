@@ -279,7 +279,7 @@ public class InfiniteModeManager : GameManager
 		
 	void Update()
 	{
-        if (!gamePaused && targetNumber == sum)
+        if (!gamePaused && targetNumber == sum && pressedButtonToDestroy.Count > 0)
         {
 			audioSource.Play ();
 

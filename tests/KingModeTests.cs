@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -12,7 +13,8 @@ public class KingModeTests : LevelTest
     }
 
     // Job 7: each answer refills the 15 s; time up saves last and best score; the first game or a
-    // new best shows the win screen, else the lose screen; a tile at the top ends the game.
+    // new best shows the win screen, else the lose screen; a target of 0 waits for a press; a drop
+    // of two rows puts each tile in a place of its own; a tile at the top ends the game.
     [Fact]
     public void AnswersRefillTheClockAndTimeUpKeepsTheBestScore()
     {
@@ -34,6 +36,15 @@ public class KingModeTests : LevelTest
         Assert.Equal(int.Parse(score), ScoreManager.GetBestScore());
 
         gm = StartKing();
+        foreach (GameObject tile in GameObject.FindGameObjectsWithTag("Number")) tile.GetComponent<Number_Manager>().resetNumber(0);
+        gm.exploser_la_bombe(new Vector3(5000, 5000, 0));
+        Assert.Equal("0", gm.targetNumberText.text);
+        RunUntil(() => gm.clockText.text == "0:10", 5);
+
+        foreach (GameObject tile in GameObject.FindGameObjectsWithTag("Number")) Object.DestroyImmediate(tile);
+        RunUntil(() => GameObject.FindGameObjectsWithTag("Number").Length > 8, 4);
+        Vector3[] places = GameObject.FindGameObjectsWithTag("Number").Select(t => t.transform.localPosition).ToArray();
+        Assert.Equal(places.Length, places.Distinct().Count());
         gm.topLimitTransform.gameObject.SendMessage("OnTriggerEnter2D", gm.button.GetComponent<Collider2D>());
         Assert.True(Player.Ended);
     }
