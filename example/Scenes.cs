@@ -259,18 +259,16 @@ public static class Scenes
         over.Target = Label("Target", scorePanel.transform);
         over.unusedGos = new[] { scorePanel };
         over.YouLoseText = Label("Title", canvas.transform, win ? "You win" : "You lose").gameObject;
-        // A win has at least one star: the first one shines from the start, and the screen's
-        // stars are the second and third.
-        over.stars = new GameObject[2];
+        over.stars = new GameObject[3];
         for (int i = 0; i < 3; i++)
         {
             GameObject star = Make("Star " + (i + 1), canvas.transform);
             Sprite shining = new Sprite { name = "shining" };
             star.AddComponent<shineStar>().ShiningStar = shining;
             Make("Back", star.transform);
-            Make("Image", star.transform).AddComponent<Image>().sprite = i == 0 ? shining : null;
-            Make("Glow", star.transform, i == 0);
-            if (i > 0) over.stars[i - 1] = star;
+            Make("Image", star.transform).AddComponent<Image>();
+            Make("Glow", star.transform, false);
+            over.stars[i] = star;
         }
         if (!win) return;
         Label("LevelText", canvas.transform).gameObject.AddComponent<InitLevelTextInWiningPopUp>();

@@ -18,8 +18,8 @@ public class gameOverManager2 : MonoBehaviour {
 		if (VariableManager.instance.getWin ()) {
 			score.text = VariableManager.instance.getLastScore ().ToString();
 			int etoiles = VariableManager.instance.getEtoiles();
-			// Shines one star fewer than earned: 3 stars lights stars[0] and stars[1].
-			for (int i = 0; i < etoiles-1; i++) {
+			// Shines one star per star earned: 3 stars lights stars[0] to stars[2].
+			for (int i = 0; i < etoiles; i++) {
 				stars[i].GetComponent<shineStar>().Shine();
 			}
 			if (VariableManager.instance.getSurvivalMode()){
