@@ -195,10 +195,10 @@ public class InfiniteModeManager : GameManager
 			} else {
 				maxCount = (maxCount % 5) + 1;
 			}
-			if (maxCount > tab.Length) {
-				// Too few tiles for the count, so it is redrawn below the tile count.
-				maxCount = UnityEngine.Random.Range (1, tab.Length);
-			}
+		}
+		if (maxCount > tab.Length) {
+			// Too few tiles for the count, so it is redrawn below the tile count.
+			maxCount = UnityEngine.Random.Range (1, tab.Length);
 		}
 		int rndPicker = UnityEngine.Random.Range (0, test.Count);
 		targetNumber = int.Parse (test [rndPicker].GetComponentInChildren<Text> ().text);

@@ -26,7 +26,7 @@ public class KidsModeTests : LevelTest
 
     // Job 8: the Kids toggle stores kids mode and unlocks its warning message once, the other toggle
     // stores normal mode, the toggles show the stored choice, the kids mark stays only in kids mode,
-    // and King mode then gives 35 s and keeps its own best score.
+    // and King mode then gives 35 s, builds a target from a lone tile and keeps its own best score.
     [Fact]
     public void KidsSettingIsStoredShownAndGivesKingModeMoreTime()
     {
@@ -55,6 +55,11 @@ public class KidsModeTests : LevelTest
         SceneManager.LoadScene(Scenes.King);
         RunUntil(() => GameManager.instance != null && GameManager.instance.clockText.text != "", 2);
         Assert.Equal("0:34", GameManager.instance.clockText.text);
+        RunUntil(() => int.TryParse(GameManager.instance.targetNumberText.text, out _), 5);
+        GameObject[] tiles = GameObject.FindGameObjectsWithTag("Number");
+        for (int i = 1; i < tiles.Length; i++) Object.DestroyImmediate(tiles[i]);
+        GameManager.instance.exploser_la_bombe(new Vector3(5000, 5000, 0));
+        Assert.Equal(tiles[0].GetComponentInChildren<Text>().text, GameManager.instance.targetNumberText.text);
         RunUntil(() => Player.Ended, 40);
         Assert.True(PlayerPrefs.HasKey("MATH_BEST_SCORE_KING_MODE_KIDS"));
         Assert.False(PlayerPrefs.HasKey("MATH_BEST_SCORE_KING_MODE"));
