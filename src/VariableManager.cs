@@ -38,14 +38,13 @@ public class VariableManager : MonoBehaviour {
 		else
 			
 			//Then destroy this. This enforces our singleton pattern, meaning there can only ever be one instance of a VariableManager.
-			Destroy(this);
+			Destroy(gameObject);
 		
 		win = false;
 		useBombsBooster = false;
 		useTimeBooster = false;
 		useHintBooster = false;
-		// Runs even on a duplicate that was just destroyed as a component, so every copy's
-		// GameObject is kept across loads.
+		// Runs even on a duplicate, whose GameObject is destroyed at the end of the frame.
 		DontDestroyOnLoad(this);
 		timeUp = false;
 		// Seeds missing booster keys with 0, so the getters' fallback of 1 is reached only if a

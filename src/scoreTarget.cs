@@ -10,14 +10,14 @@ public class scoreTarget : MonoBehaviour
 
 	private void Awake()
 	{
-		// A second copy destroys only this component, yet the lines below still run on it.
+		// A second copy destroys its GameObject, yet the lines below still run on it.
 		if (instance == null)
 		{
 			instance = this;
 		}
 		else
 		{
-			UnityEngine.Object.Destroy(this);
+			UnityEngine.Object.Destroy(base.gameObject);
 		}
 		// Rebuilt on every Awake, so Add never meets a duplicate level unless the list below
 		// repeats one.
